@@ -49,6 +49,7 @@ public class LevelSelection : MonoBehaviour {
 	public GameObject locks;// shown while the car is not bought
 	
 	public Text Total_coins;
+	public Slider[] LoadingSlder;
 	public Toggle toggle_sound;
 
 	public Sprite music;
