@@ -277,9 +277,8 @@ public class LevelSelection : MonoBehaviour {
 		Total_coins.text =""+PlayerPrefs.GetInt("total_coin");
 		if (is_car_buyed==false)
 		{
-			// Needs strictly more coins than the price, so a balance exactly equal to it is
-			// refused.
-			if(PlayerPrefs.GetInt("total_coin")>car_price[carmodel])
+			// A balance equal to the price is enough.
+			if(PlayerPrefs.GetInt("total_coin")>=car_price[carmodel])
 			{
 				int left_coins = PlayerPrefs.GetInt("total_coin") - car_price[carmodel];
 				PlayerPrefs.SetInt("total_coin",left_coins);

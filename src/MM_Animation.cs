@@ -174,8 +174,7 @@ public class MM_Animation : MonoBehaviour {
 	public void ShopToStore()
 	{
         Android_Unity_Ads.m_Android_Unity_Ads.HuiTuiID = 1;
-		// Store is now open, yet status is Menu, so the back key then opens the exit window.
-		this.status = "Menu";
+		this.status = "Store";
 		
 			Store.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
 		Shop.MoveOut(GUIAnimSystem.eGUIMove.SelfAndChildren);

@@ -415,6 +415,9 @@ public class Quest : MonoBehaviour
 
         }
 
+        items.RemoveRange(0, items.Count);
+        quest.Clear();
+
         // Children are matched in order by name. Child "quest1 (k)" becomes task k - 1.
         totalquest = 0;
         // Reset before counting so the claimable total is rebuilt, not added to.
@@ -451,10 +454,6 @@ public class Quest : MonoBehaviour
                 totalquest++;
             }
         }
-
-
-        items.RemoveRange(0, items.Count);
-        quest.Clear();
 
 
         items = items.OrderByDescending(w => w.Percentage).ToList();

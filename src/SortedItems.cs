@@ -31,12 +31,14 @@ public class SortedItems : MonoBehaviour {
         LogItems("Sorted"); //similary by using other predefiend functions on list you can do it possible.. 
     }
     /// <summary>
-    /// The loop body is empty, so calling this has no effect.
+    /// Logs the title, then each item's name, type and start position.
     /// </summary>
     private void LogItems(string title)
     {
+        Debug.Log(title);
         for (int i = 0; i < items.Count; i++)
         {
+            Debug.Log(items[i].itemName + " " + items[i].itemType + " " + items[i].startPos);
         }
     }
 }
