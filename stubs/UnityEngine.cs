@@ -194,7 +194,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static float Distance(Vector3 a, Vector3 b) =>
             (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
-        public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
     }
 
     public static class Debug
@@ -322,7 +321,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
     }
 
     /// <summary>
@@ -371,7 +369,7 @@ namespace UnityEngine.SceneManagement
                 return;
             }
             roots.ToList().ForEach(Object.Destroy);
-            loaded = new Scene { name = scenes[index].name, buildIndex = index };
+            loaded = new Scene { name = scenes[index].name };
             scenes[index].build();
         }
 
