@@ -35,8 +35,7 @@ namespace UnityEngine
             if (obj is GameObject go)
             {
                 go.Kill();
-                if (go.transform.parent == null) SceneManager.roots.Remove(go);
-                else go.transform.parent.children.Remove(go.transform);
+                go.transform.Detach();
             }
             else if (obj is Component c)
             {
@@ -166,10 +165,16 @@ namespace UnityEngine
         public Vector3 eulerAngles;
         public Transform parent { get; private set; }
 
-        public void SetParent(Transform newParent)
+        /// <summary>Takes this object out of its parent's children, or out of the scene's roots.</summary>
+        internal void Detach()
         {
             if (parent == null) SceneManager.roots.Remove(gameObject);
             else parent.children.Remove(this);
+        }
+
+        public void SetParent(Transform newParent)
+        {
+            Detach();
             parent = newParent;
             if (parent == null) SceneManager.roots.Add(gameObject);
             else parent.children.Add(this);
