@@ -222,11 +222,12 @@ public class Android_Unity_Ads : MonoBehaviour
                 }
                 break;
             case 8:
+                RewardAds.SetActive(true);
                 RewardAds_panal.SetActive(true);
                 RewardAds.transform.Find("RewardText").GetComponent<Text>().text = "现金 + 30，奖章 + 30";
                 RewardAds.transform.Find("grenade").gameObject.SetActive(false);
                 RewardAds.transform.Find("armor").gameObject.SetActive(false);
-                RewardAds.transform.Find("medal").gameObject.SetActive(false);
+                RewardAds.transform.Find("medal").gameObject.SetActive(true);
                 RewardAds.transform.Find("cash").gameObject.SetActive(true);
                 PlayerPref.TotalDoller += 30;
                 PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);

@@ -97,14 +97,17 @@ public class LevelSelection : MonoBehaviour {
 			btn_play_car.sprite = btn_play_car_img[1];
 			btn_buy_car.sprite = btn_buy_car_img[0];
 			car_price_img.sprite = car_price_sprite[carmodel];
+			locks.SetActive(true);
 		}
 		else
 		{
 			is_car_buyed = true;
 			btn_play_car.sprite = btn_play_car_img[0];
 			btn_buy_car.sprite = btn_buy_car_img[1];
-			car_price_img.sprite = car_price_sprite[carmodel];
+			car_price_img.sprite = car_price_sprite[carmodel>0 ? 6 : 0];
+			locks.SetActive(false);
 		}
+		car_name_img.sprite = car_name_sprite[carmodel];
 		Total_coins.text =""+PlayerPrefs.GetInt("total_coin");
 		//sliders
 		sliderPower.value = power[carmodel];

@@ -29,17 +29,18 @@ public class MineLight : MonoBehaviour {
 	{
 		// Glow rises from 0.25 to 1 in 0.35 s, then decreasingPower runs; the two call each other,
 		// so the pulse never stops.
-		iTween.ValueTo(gameObject, iTween.Hash("from", 0.25f, "to", 1f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate","oncomplete","decreasingPower"));
+		iTween.ValueTo(gameObject, iTween.Hash("from", 0.25f, "to", 1f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate","oncomplete","decreasingPower"));
 	}
 	
 	void decreasingPower()
 	{
-		iTween.ValueTo(gameObject, iTween.Hash("from", 1f, "to", 0.25f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate","oncomplete","increasingPower"));
+		iTween.ValueTo(gameObject, iTween.Hash("from", 1f, "to", 0.25f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate","oncomplete","increasingPower"));
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{ 
+         if (!Target) return;
          playerDistance = Vector3.Distance(Target.transform.position, transform.position);
         // The flag is only ever set here, never cleared.
         if (!PlayerPref.isMinesTextShow)

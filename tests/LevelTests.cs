@@ -120,6 +120,10 @@ public class LevelTests
         Assert.False(PlayerPref.isMinesTextShow);
         Play.Run("move FPS Player 15 0 0", "wait 0.1");
         Assert.True(PlayerPref.isMinesTextShow);
+
+        Play.Run("load 0");
+        new GameObject("Mine").AddComponent<Renderer>().gameObject.AddComponent<MineLight>();
+        Assert.Null(Record.Exception(() => Play.Run("wait 0.2")));
     }
 
     [Fact]
