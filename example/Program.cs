@@ -285,7 +285,7 @@ public static class Program
                 path = p.name + "/" + path;
             List<string> parts = new List<string>();
             Text text = t.GetComponent<Text>();
-            if (text) parts.Add("text \"" + text.text?.Replace("\n", "\\n") + "\"");
+            if (text) parts.Add("text \"" + text.text.Replace("\n", "\\n") + "\"");
             Slider slider = t.GetComponent<Slider>();
             if (slider) parts.Add("value " + slider.value);
             Image image = t.GetComponent<Image>();

@@ -5,7 +5,9 @@ namespace UnityEngine.UI
 {
     public class Text : Behaviour
     {
-        public string text = "";
+        string value = "";
+        /// <summary>As in Unity, a null text is kept as an empty one.</summary>
+        public string text { get => value; set => this.value = value ?? ""; }
     }
 
     public class Image : Behaviour
