@@ -231,13 +231,12 @@ public class Quest : MonoBehaviour
                 if (PlayerPrefs.GetInt("TaskCompleted" + c) == 0)
                 {
                     // The mission number is (c / 10) + 1, so task 12 reads mission 2.
-                    int To_enemiesKill = PlayerPrefs.GetInt("Total Enemies Kill In Mission" + ((c / 10) + 1));
-                    int Kill_enemiesKill = PlayerPrefs.GetInt("Total Enemy In Mission " + ((c / 10) + 1));
+                    int Mission_kills = PlayerPrefs.GetInt("Total Enemies Kill In Mission" + ((c / 10) + 1));
+                    int Mission_enemies = PlayerPrefs.GetInt("Total Enemy In Mission " + ((c / 10) + 1));
                     // If the mission's enemy total is 0, the stored percentage is left as it was.
-                    if (Kill_enemiesKill != 0)
+                    if (Mission_enemies != 0)
                     {
-                        Temp_percentage_accievement = To_enemiesKill * 100 / Kill_enemiesKill;
-                        int finaltemppercentage = PlayerPrefs.GetInt("Temp_percentage =" + c);
+                        Temp_percentage_accievement = Mission_kills * 100 / Mission_enemies;
                         // Mission progress is kept between -10 and 100. Any negative value is
                         // drawn as completed by LogItems.
                         Temp_percentage_accievement = Mathf.Clamp(Temp_percentage_accievement, -10, 100);
@@ -252,12 +251,11 @@ public class Quest : MonoBehaviour
                 if (PlayerPrefs.GetInt("TaskCompleted" + c) == 0)
                 {
                     // The mission number is (c / 10) + 11, so task 18 reads mission 12.
-                    int To_enemiesKill = PlayerPrefs.GetInt("Total Enemies Kill In Mission" + ((c / 10) + 1 + 10));
-                    int Kill_enemiesKill = PlayerPrefs.GetInt("Total Enemy In Mission " + ((c / 10) + 1 + 10));
-                    if (Kill_enemiesKill != 0)
+                    int Mission_kills = PlayerPrefs.GetInt("Total Enemies Kill In Mission" + ((c / 10) + 1 + 10));
+                    int Mission_enemies = PlayerPrefs.GetInt("Total Enemy In Mission " + ((c / 10) + 1 + 10));
+                    if (Mission_enemies != 0)
                     {
-                        Temp_percentage_accievement = To_enemiesKill * 100 / Kill_enemiesKill;
-                        int finaltemppercentage = PlayerPrefs.GetInt("Temp_percentage =" + c);
+                        Temp_percentage_accievement = Mission_kills * 100 / Mission_enemies;
                         Temp_percentage_accievement = Mathf.Clamp(Temp_percentage_accievement, -10, 100);
                         PlayerPrefs.SetInt("Temp_percentage =" + c, Temp_percentage_accievement);
                     }
@@ -428,27 +426,27 @@ public class Quest : MonoBehaviour
             // one out of sequence, is skipped along with every later one.
             if (child.name == "quest1 (" + (totalquest + 1) + ")")
             {
-                int Pp;
+                int percentage;
                 // The total counts unfinished tasks at 100% or more, meaning ones waiting to be
                 // claimed.
                 if (PlayerPrefs.GetInt("TaskCompleted" + totalquest) == 0)
                 {
-                    Pp = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
-                    if (Pp >= 100)
+                    percentage = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
+                    if (percentage >= 100)
                     {
                         PlayerPref.TotalQuest++;
                     }
                 }
                 else
                 {
-                    Pp = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
+                    percentage = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
                 }
                 quest.Add(child.gameObject);
 
 
                 // No keeps the task index so the claim button still knows which task a row is
                 // after sorting.
-                items.Add(new QuestItem { No = totalquest, Percentage = Pp, Task = QuestTask[totalquest], medal = medal[totalquest] });
+                items.Add(new QuestItem { No = totalquest, Percentage = percentage, Task = QuestTask[totalquest], medal = medal[totalquest] });
 
 
                 totalquest++;
@@ -460,7 +458,7 @@ public class Quest : MonoBehaviour
         LogItems("Sorted");
 
         // "00" pads to two digits, so 7 shows as "07".
-        TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00") + string.Empty;
+        TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00");
     }
 
     /// <summary>
@@ -479,10 +477,10 @@ public class Quest : MonoBehaviour
         {
             if (child.name == "quest1 (" + (totalquest + 1) + ")")
             {
-                int Pp;
+                int percentage;
                 if (PlayerPrefs.GetInt("TaskCompleted" + totalquest) == 0)
                 {
-                    Pp = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
+                    percentage = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
 
                 }
                 else
@@ -490,12 +488,12 @@ public class Quest : MonoBehaviour
 
                     // -10 marks a finished task. It sorts below every task in progress and takes
                     // the completed branch in LogItems.
-                    Pp = -10;
+                    percentage = -10;
 
                 }
                 quest.Add(child.gameObject);
 
-                items.Add(new QuestItem { No = totalquest, Percentage = Pp, Task = QuestTask[totalquest], medal = medal[totalquest] });
+                items.Add(new QuestItem { No = totalquest, Percentage = percentage, Task = QuestTask[totalquest], medal = medal[totalquest] });
                 totalquest++;
 
             }
@@ -505,7 +503,7 @@ public class Quest : MonoBehaviour
         items = items.OrderByDescending(w => w.Percentage).ToList();
         LogItems("Sorted");
 
-        TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00") + string.Empty;
+        TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00");
     }
 
     /// <summary>
@@ -519,47 +517,44 @@ public class Quest : MonoBehaviour
         {
             // All states reset to the in-progress look first, so a reused row never keeps a
             // previous task's state.
-            quest[a].gameObject.transform.Find("slider_percentage").gameObject.SetActive(true);
-            quest[a].gameObject.transform.Find("Txt_percent").gameObject.SetActive(true);
-            quest[a].gameObject.transform.Find("Completed").gameObject.SetActive(false);
-            quest[a].gameObject.transform.Find("GOOD").gameObject.SetActive(false);
-            quest[a].gameObject.transform.Find("Text_medal").gameObject.SetActive(true);
-            quest[a].gameObject.transform.Find("Claim").gameObject.SetActive(false);
-            quest[a].gameObject.transform.Find("Txt_percent").GetComponent<Text>().text = items[a].Percentage + "%";
-            quest[a].gameObject.transform.Find("Text_medal").GetComponent<Text>().text = "+" + items[a].medal;
+            quest[a].transform.Find("slider_percentage").gameObject.SetActive(true);
+            quest[a].transform.Find("Txt_percent").gameObject.SetActive(true);
+            quest[a].transform.Find("Completed").gameObject.SetActive(false);
+            quest[a].transform.Find("GOOD").gameObject.SetActive(false);
+            quest[a].transform.Find("Text_medal").gameObject.SetActive(true);
+            quest[a].transform.Find("Claim").gameObject.SetActive(false);
+            quest[a].transform.Find("Txt_percent").GetComponent<Text>().text = items[a].Percentage + "%";
+            quest[a].transform.Find("Text_medal").GetComponent<Text>().text = "+" + items[a].medal;
 
-            GameObject cliam = quest[a].gameObject.transform.Find("Claim").gameObject;
+            GameObject cliam = quest[a].transform.Find("Claim").gameObject;
             // Hidden sliders carry the task number and medal reward for the claim button. A Slider
             // clamps to its min and max, so those ranges must cover 0 to 99 and every medal value.
-            cliam.gameObject.transform.Find("No").gameObject.GetComponent<Slider>().value = items[a].No;
+            cliam.transform.Find("No").gameObject.GetComponent<Slider>().value = items[a].No;
+            cliam.transform.Find("Price").gameObject.GetComponent<Slider>().value = items[a].medal;
 
-
-            GameObject cliam2 = quest[a].gameObject.transform.Find("Claim").gameObject;
-            cliam2.gameObject.transform.Find("Price").gameObject.GetComponent<Slider>().value = items[a].medal;
-
-            quest[a].gameObject.transform.Find("slider_percentage").gameObject.GetComponent<Slider>().value = items[a].Percentage;
-            quest[a].gameObject.transform.Find("Task").gameObject.GetComponent<Text>().text = items[a].Task;
+            quest[a].transform.Find("slider_percentage").gameObject.GetComponent<Slider>().value = items[a].Percentage;
+            quest[a].transform.Find("Task").gameObject.GetComponent<Text>().text = items[a].Task;
             // Three states: 100 or more is claimable, 0 to 99 shows progress, and below 0 is
             // finished.
             if (items[a].Percentage >= 100)
             {
-                quest[a].gameObject.transform.Find("slider_percentage").gameObject.SetActive(false);
-                quest[a].gameObject.transform.Find("Txt_percent").gameObject.SetActive(false);
-                quest[a].gameObject.transform.Find("Claim").gameObject.SetActive(true);
+                quest[a].transform.Find("slider_percentage").gameObject.SetActive(false);
+                quest[a].transform.Find("Txt_percent").gameObject.SetActive(false);
+                quest[a].transform.Find("Claim").gameObject.SetActive(true);
             }
             else if (items[a].Percentage >= 0)
             {
-                quest[a].gameObject.transform.Find("Completed").gameObject.SetActive(false);
-                quest[a].gameObject.transform.Find("slider_percentage").gameObject.SetActive(true);
-                quest[a].gameObject.transform.Find("Txt_percent").gameObject.SetActive(true);
+                quest[a].transform.Find("Completed").gameObject.SetActive(false);
+                quest[a].transform.Find("slider_percentage").gameObject.SetActive(true);
+                quest[a].transform.Find("Txt_percent").gameObject.SetActive(true);
             }
             else
             {
-                quest[a].gameObject.transform.Find("slider_percentage").gameObject.SetActive(false);
-                quest[a].gameObject.transform.Find("Txt_percent").gameObject.SetActive(false);
-                quest[a].gameObject.transform.Find("Completed").gameObject.SetActive(true);
-                quest[a].gameObject.transform.Find("GOOD").gameObject.SetActive(true);
-                quest[a].gameObject.transform.Find("Text_medal").gameObject.SetActive(false);
+                quest[a].transform.Find("slider_percentage").gameObject.SetActive(false);
+                quest[a].transform.Find("Txt_percent").gameObject.SetActive(false);
+                quest[a].transform.Find("Completed").gameObject.SetActive(true);
+                quest[a].transform.Find("GOOD").gameObject.SetActive(true);
+                quest[a].transform.Find("Text_medal").gameObject.SetActive(false);
             }
 
 
