@@ -13,7 +13,7 @@ public class MineLight : MonoBehaviour {
 	void Start () 
 	{
 		
-		 rend = gameObject.GetComponent<Renderer>().GetComponent<Renderer>();
+		 rend = gameObject.GetComponent<Renderer>();
 		increasingPower();
 		 // Target stays unset when no object named FPS Player exists in the scene.
 		 if(GameObject.Find("FPS Player"))
@@ -41,7 +41,7 @@ public class MineLight : MonoBehaviour {
 	void Update () 
 	{ 
          if (!Target) return;
-         playerDistance = Vector3.Distance(Target.transform.position, transform.position);
+         playerDistance = Vector3.Distance(Target.position, transform.position);
         // The flag is only ever set here, never cleared.
         if (!PlayerPref.isMinesTextShow)
         {

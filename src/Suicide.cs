@@ -46,9 +46,9 @@ public class Suicide : MonoBehaviour {
 	}
 	public void Attack()
 	{
-		if (GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>())
+		if (GameObject.Find("GP_Manager").GetComponent<GP_manager>())
 		{
-			GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>().Timeover(transform.position);
+			GameObject.Find("GP_Manager").GetComponent<GP_manager>().Timeover(transform.position);
 			isDead = true;
 		}
 	}
