@@ -23,35 +23,35 @@ public class Loading : MonoBehaviour
         // async exists only after LoadLevel, so progress is read only once a load has started.
         if (is_open_scene == true)
         {
-            PlayerPref.Menu_Loading.value = (async.progress);
+            PlayerPref.Menu_Loading.value = async.progress;
         }
        
         
        
     }
 
-    IEnumerator LoadScene(int levelname)
+    IEnumerator LoadScene(int scene_no)
     {
         // Always loads scene index 1; the level number only picks the mission data.
-        async = Application.LoadLevelAsync(levelname);
+        async = Application.LoadLevelAsync(scene_no);
         yield return async;
         
     }
 
-    public void LoadLevel(int levelname)
+    public void LoadLevel(int level_no)
     {
-        PlayerPref.LevelNo = levelname;
+        PlayerPref.LevelNo = level_no;
 
-        PlayerPref.MissionNo = levelname;
+        PlayerPref.MissionNo = level_no;
 
         // Level numbers are one-based, so level 1 uses array index 0 of the sliders and mission
         // info.
-        PlayerPref.Menu_Loading = gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelname - 1];
-        PlayerPref.MissionTask = info.MissionTask[levelname - 1];
-        PlayerPref.MissionName = info.MissionName[levelname - 1];
-        PlayerPref.TotalEnemy = info.TotalKillInMission[levelname - 1];
+        PlayerPref.Menu_Loading = gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[level_no - 1];
+        PlayerPref.MissionTask = info.MissionTask[level_no - 1];
+        PlayerPref.MissionName = info.MissionName[level_no - 1];
+        PlayerPref.TotalEnemy = info.TotalKillInMission[level_no - 1];
 
-        gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelname - 1].gameObject.SetActive(true);
+        gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[level_no - 1].gameObject.SetActive(true);
       
         is_open_scene = true;
 
