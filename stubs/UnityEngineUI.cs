@@ -5,9 +5,8 @@ namespace UnityEngine.UI
 {
     public class Text : Behaviour
     {
-        string value = "";
         /// <summary>As in Unity, a null text is kept as an empty one.</summary>
-        public string text { get => value; set => this.value = value ?? ""; }
+        public string text { get; set => field = value ?? ""; } = "";
     }
 
     public class Image : Behaviour
